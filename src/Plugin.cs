@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
 
 namespace ClipboardCapture
 {
@@ -50,7 +51,7 @@ namespace ClipboardCapture
                         //check that the form was actually returned - 
                         dr = imgdescription.ShowDialog();
                         // Nothing is saved or inserted unless the dialog returns OK; on cancel
-                        // content stays empty and the method still returns OK.
+                        // content stays empty and the method returns the dialog's result.
                         if (dr == DialogResult.OK)
                         {
                             // create a new image folder if one does not exist        
@@ -118,9 +119,14 @@ namespace ClipboardCapture
                                 {
                                     image.Save(imageFolder, imgdescription.FileFormat);
                                 }
+                            image.Dispose();
                             //Insert the image into the blog post with a file url
                             //this requires the local file privileges to be set accordinlgy
-                            content = String.Format("<img src=\"file://{0}\" alt=\"{1}\" />", imageFolder,imgdescription.AltText);
+                            content = String.Format("<img src=\"file://{0}\" alt=\"{1}\" />", WebUtility.HtmlEncode(imageFolder), WebUtility.HtmlEncode(imgdescription.AltText));
+                        }
+                        else
+                        {
+                            return dr;
                         }
                     }
                 }
@@ -154,8 +160,10 @@ namespace ClipboardCapture
         {
             // The options form receives the same Settings instance, so anything it writes goes
             // straight into the plugin's stored properties.
-            frmOptions optionsform = new frmOptions(defaultsettings);
-            optionsform.ShowDialog();
+            using (frmOptions optionsform = new frmOptions(defaultsettings))
+            {
+                optionsform.ShowDialog();
+            }
         }
     }
 }

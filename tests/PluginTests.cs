@@ -78,11 +78,11 @@ public class PluginTests
         Answer(result, form =>
         {
             form.Controls["txtFileName"].Text = name;
-            form.Controls["txtAltText"].Text = "ALT";
+            form.Controls["txtAltText"].Text = "Say \"cheese\"";
             answer(form);
         });
         String content = null;
-        Assert.Equal(DialogResult.OK, plugin.CreateContent(null, ref content));
+        Assert.Equal(result, plugin.CreateContent(null, ref content));
         return content;
     }
 
@@ -92,7 +92,7 @@ public class PluginTests
         CopyImage(40, 30);
         String content = Insert(Start(new MemoryProperties()), "my photo 1", DialogResult.OK, form => ((ComboBox)form.Controls["cboFormat"]).SelectedIndex = 0);
         String path = Folder + "my-photo-1.Jpeg";
-        Assert.Equal("<img src=\"file://" + path + "\" alt=\"ALT\" />", content);
+        Assert.Equal("<img src=\"file://" + path + "\" alt=\"Say &quot;cheese&quot;\" />", content);
         using (Image image = Image.FromFile(path))
         {
             Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
@@ -117,8 +117,10 @@ public class PluginTests
     {
         MemoryProperties store = new MemoryProperties();
         Plugin plugin = Start(store);
+        Form options = null;
         Action<Form> gifWithoutSeo = form =>
         {
+            options = form;
             ((ComboBox)form.Controls["cboFormat"]).SelectedIndex = 1;
             ((CheckBox)form.Controls["chkSEO"]).Checked = false;
         };
@@ -127,6 +129,7 @@ public class PluginTests
         Assert.Equal(-1, store.GetInt("FORMAT", -1));
         Answer(DialogResult.OK, gifWithoutSeo);
         plugin.EditOptions(null);
+        Assert.True(options.IsDisposed);
         Assert.Equal(1, store.GetInt("FORMAT", -1));
         Assert.False(store.GetBoolean("SEO", true));
 
