@@ -148,13 +148,11 @@ namespace ClipboardCapture
             return System.Windows.Forms.DialogResult.OK;
         }
         //function to check the filename and replace all spaces with -'s
-        private string MakeSEOFormat(string p)
+        private string MakeSEOFormat(string filename)
         {
-            string outp = "";
             // Only spaces become hyphens, so "my photo 1" gives "my-photo-1"; other characters
             // pass through unchanged.
-            outp = p.Replace(" ", "-");
-            return outp;
+            return filename.Replace(" ", "-");
         }
         public override void EditOptions(IWin32Window dialogOwner)
         {
